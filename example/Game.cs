@@ -196,17 +196,18 @@ public static class Game
         switch (w[0] + (w.Length - 1))
         {
             case "tap1":
-                var button = GameObject.Find(w[1])?.GetComponent<Button>();
-                if (button == null)
+                Engine.Frame(() =>
                 {
-                    Console.WriteLine("no button " + w[1] + " on screen");
-                    return;
-                }
-                if (button.interactable)
-                {
-                    button.onClick?.Invoke();
-                }
-                Engine.Frame();
+                    var button = GameObject.Find(w[1])?.GetComponent<Button>();
+                    if (button == null)
+                    {
+                        Console.WriteLine("no button " + w[1] + " on screen");
+                    }
+                    else if (button.interactable)
+                    {
+                        button.onClick?.Invoke();
+                    }
+                });
                 break;
             case "axis2":
                 CnInputManager.SetAxis(w[1], Number(2));

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -28,6 +29,14 @@ static class Play
         }
         return output.ToString();
     }
+
+    /// <summary>Starts with that many coins saved, goes from the menu to the game, then runs the
+    /// commands.</summary>
+    public static string InGame(int coins, params string[] commands) =>
+        Run(new[] { "pref coinsPlayer " + coins, "tap Play", "wait 3.1" }.Concat(commands).ToArray());
+
+    /// <summary>Walks into the zombie, steps back and lets it touch the player again.</summary>
+    public static readonly string[] TwoHits = { "axis Vertical 1", "wait 4", "axis Vertical -1", "wait 0.5", "axis Vertical 1", "wait 2", "axis Vertical 0" };
 
     public static int Pref(string key) => PlayerPrefs.GetInt(key);
 

@@ -69,7 +69,9 @@ namespace UnityEngine
             }
         }
 
-        public static void Frame()
+        /// <summary>Runs one frame; input, such as a tap, is handled after Start, as Unity's event
+        /// system does in its Update.</summary>
+        public static void Frame(Action input = null)
         {
             Time.frameCount++;
             Time.deltaTime = Step * Time.timeScale;
@@ -87,6 +89,7 @@ namespace UnityEngine
                     b.Send("Start");
                 }
             }
+            input?.Invoke();
             while (fixedTime + Step <= Time.now + 1e-6)
             {
                 fixedTime += Step;
