@@ -80,29 +80,25 @@ namespace UnityEngine
             {
                 if (b.live)
                 {
-                    if (!b.awake)
-                    {
-                        b.awake = true;
-                        b.Awaken();
-                    }
+                    Wake(b);
                     b.started = true;
                     b.Send("Start");
                 }
             }
             input?.Invoke();
-            while (fixedTime + Step <= Time.now + 1e-6)
+            while (Due(fixedTime + Step))
             {
                 fixedTime += Step;
                 Each("FixedUpdate");
                 Physics.Step(Step);
             }
             Each("Update");
-            foreach (Call c in invokes.ToList().Where(c => c.at <= Time.now + 1e-6 && c.owner.live))
+            foreach (Call c in invokes.ToList().Where(c => Due(c.at) && c.owner.live))
             {
                 c.at += c.every;
                 c.owner.Send(c.method);
             }
-            foreach (Call c in routines.ToList().Where(c => c.frame < Time.frameCount && c.at <= Time.now + 1e-6))
+            foreach (Call c in routines.ToList().Where(c => c.frame < Time.frameCount && Due(c.at)))
             {
                 Resume(c);
             }
@@ -139,19 +135,27 @@ namespace UnityEngine
         {
             foreach (GameObject o in objects.Where(o => o.activeInHierarchy && Below(o, go)).ToList())
             {
-                foreach (Component c in o.components.Where(c => !c.awake).ToList())
-                {
-                    c.awake = true;
-                    c.Awaken();
-                }
+                o.components.ToList().ForEach(Wake);
             }
         }
+
+        static void Wake(Component c)
+        {
+            if (!c.awake)
+            {
+                c.awake = true;
+                c.Awaken();
+            }
+        }
+
+        /// <summary>Whether a time of the scaled clock has come, allowing for rounding.</summary>
+        static bool Due(double at) => at <= Time.now + 1e-6;
 
         static bool Below(GameObject o, GameObject root) => o == root || (o.transform.parent != null && Below(o.transform.parent.gameObject, root));
 
         static void EndFrame()
         {
-            foreach ((Object obj, double at) d in doomed.Where(d => d.at <= Time.now + 1e-6).ToList())
+            foreach ((Object obj, double at) d in doomed.Where(d => Due(d.at)).ToList())
             {
                 doomed.Remove(d);
                 d.obj.destroyed = true;
