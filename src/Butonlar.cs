@@ -69,6 +69,8 @@ public class Butonlar : MonoBehaviour
         ReklamScript.InsterstitialGoster();
         // The 100 coins are added as soon as the call returns; nothing here waits for the ad.
         PlayerPrefs.SetInt("coinsPlayer",PlayerPrefs.GetInt("coinsPlayer") +100);
+        // The shop buttons follow the new balance.
+        ParaKontrol();
     }
 
     public void RestartGame()
@@ -109,8 +111,8 @@ public class Butonlar : MonoBehaviour
         Player.GetComponent<PlayerShoot>().SniperBool = false;
         Player.GetComponent<PlayerShoot>().FlamethrowerBool = false;
 
-        // Placed after ParaKontrol so bought weapons stay selectable even when the balance is
-        // below their price.
+        // Placed after ParaKontrol so bought weapons stay selectable even while their BUY image is
+        // still shown.
         if (ak47prefs>=10)
         {
             GameObject.Find("AK47_btn").GetComponent<Button>().interactable = true;
@@ -134,14 +136,12 @@ public class Butonlar : MonoBehaviour
     }
 
     /// <summary>
-    /// Same flow as M4A1 at 1500 coins, but ParaKontrol runs before the charge.
+    /// Same flow as M4A1 at 1500 coins.
     /// </summary>
     public void AK47()
     {
         GameObject.Find("AK-47").GetComponent<Image>().enabled = false;
         GameObject.Find("AK-47BUY").GetComponent<Image>().enabled = true;
-
-        ParaKontrol();
 
         if (ak47prefs < 10)
         {
@@ -152,6 +152,7 @@ public class Butonlar : MonoBehaviour
         {
             PlayerPrefs.SetInt("AK47", PlayerPrefs.GetInt("AK47") + 10);
         }
+        ParaKontrol();
 
         Player.GetComponent<PlayerShoot>().AK47Bool = true;
         Player.GetComponent<PlayerShoot>().M4A1Bool = false;
@@ -349,15 +350,12 @@ public class Butonlar : MonoBehaviour
     }
 
     /// <summary>
-    /// Same flow as M4A1 at 8000 coins. ParaKontrol runs before the charge, and the pref is written
-    /// before the coins are taken.
+    /// Same flow as M4A1 at 8000 coins. The pref is written before the coins are taken.
     /// </summary>
     public void Flamethrower()
     {
         GameObject.Find("Flame").GetComponent<Image>().enabled = false;
         GameObject.Find("FlameBUY").GetComponent<Image>().enabled = true;
-
-        ParaKontrol();
 
         if (flameprefs < 10)
         {
@@ -368,6 +366,7 @@ public class Butonlar : MonoBehaviour
         {
             PlayerPrefs.SetInt("Flame", PlayerPrefs.GetInt("Flame") + 10);
         }
+        ParaKontrol();
 
         Player.GetComponent<PlayerShoot>().FlamethrowerBool = true;
         Player.GetComponent<PlayerShoot>().SniperBool = false;
@@ -407,18 +406,20 @@ public class Butonlar : MonoBehaviour
         Application.LoadLevel(a);
     }
     /// <summary>
-    /// A weapon button is enabled only when para covers the price and the weapon's BUY image is
-    /// hidden. Prices are AK47 1500, M4A1 2500, DoubleBarrel 5000, Flamethrower 8000, Sniper 10000
-    /// and Minigun 20000. With para 6000, only AK47, M4A1 and DoubleBarrel are enabled. Bought
-    /// weapons are also disabled when funds are short; the weapon methods re-enable them
-    /// afterwards.
+    /// A weapon button is enabled only when para covers the price or the weapon is bought, and the
+    /// weapon's BUY image is hidden. Prices are AK47 1500, M4A1 2500, DoubleBarrel 5000,
+    /// Flamethrower 8000, Sniper 10000 and Minigun 20000. With para 6000 and nothing bought, only
+    /// AK47, M4A1 and DoubleBarrel are enabled. Bought weapons whose BUY image is still shown are
+    /// disabled; the weapon methods re-enable them afterwards.
     /// </summary>
     public void ParaKontrol()
     {
+        // The balance is read again on every call, so purchases and earned coins count at once.
+        para = PlayerPrefs.GetInt("coinsPlayer");
         // Re-enabling the pistol on every call undoes the disable done in Pistol().
         GameObject.Find("Pistol_btn").GetComponent<Button>().interactable = true;
 
-        if (para < 1500 || GameObject.Find("AK-47BUY").GetComponent<Image>().enabled == true)
+        if ((para < 1500 && ak47prefs < 10) || GameObject.Find("AK-47BUY").GetComponent<Image>().enabled == true)
         {
             GameObject.Find("AK47_btn").GetComponent<Button>().interactable = false;
         }
@@ -426,7 +427,7 @@ public class Butonlar : MonoBehaviour
         {
             GameObject.Find("AK47_btn").GetComponent<Button>().interactable = true;
         }
-        if (para < 2500 || GameObject.Find("M4A1BUY").GetComponent<Image>().enabled == true)
+        if ((para < 2500 && m4a1prefs < 10) || GameObject.Find("M4A1BUY").GetComponent<Image>().enabled == true)
         {
             GameObject.Find("M4A1_btn").GetComponent<Button>().interactable = false;
         }
@@ -434,7 +435,7 @@ public class Butonlar : MonoBehaviour
         {
             GameObject.Find("M4A1_btn").GetComponent<Button>().interactable = true;
         }
-        if (para < 5000|| GameObject.Find("DoubleBarrelBUY").GetComponent<Image>().enabled == true)
+        if ((para < 5000 && doubleprefs < 10) || GameObject.Find("DoubleBarrelBUY").GetComponent<Image>().enabled == true)
         {
             GameObject.Find("DoubleBarrelS_btn").GetComponent<Button>().interactable = false;
         }
@@ -442,7 +443,7 @@ public class Butonlar : MonoBehaviour
         {
             GameObject.Find("DoubleBarrelS_btn").GetComponent<Button>().interactable = true;
         }
-        if (para < 8000 || GameObject.Find("FlameBUY").GetComponent<Image>().enabled == true)
+        if ((para < 8000 && flameprefs < 10) || GameObject.Find("FlameBUY").GetComponent<Image>().enabled == true)
         {
             GameObject.Find("Flamethrower_btn").GetComponent<Button>().interactable = false;
         }
@@ -450,7 +451,7 @@ public class Butonlar : MonoBehaviour
         {
             GameObject.Find("Flamethrower_btn").GetComponent<Button>().interactable = true;
         }
-        if (para < 10000 || GameObject.Find("SniperBUY").GetComponent<Image>().enabled == true)
+        if ((para < 10000 && sniperprefs < 10) || GameObject.Find("SniperBUY").GetComponent<Image>().enabled == true)
         {
             GameObject.Find("Sniper_btn").GetComponent<Button>().interactable = false;
         }
@@ -458,7 +459,7 @@ public class Butonlar : MonoBehaviour
         {
             GameObject.Find("Sniper_btn").GetComponent<Button>().interactable = true;
         }
-        if (para < 20000 || GameObject.Find("MinigunBUY").GetComponent<Image>().enabled == true)
+        if ((para < 20000 && minigunprefs < 10) || GameObject.Find("MinigunBUY").GetComponent<Image>().enabled == true)
         {
             GameObject.Find("Minigun_btn").GetComponent<Button>().interactable = false;
         }

@@ -23,8 +23,6 @@ public class KarakterButonlar : MonoBehaviour
         // sense with one character shown.
         GameObject.Find("KarakterManager").GetComponent<KarakterManager>().BuyBtn.interactable = false;
         GameObject.Find("KarakterManager").GetComponent<KarakterManager>().CloseBtn.interactable = false;
-        // The coin balance is read once here, so coins gained or spent later in this scene do not
-        // change which prices the buttons accept.
         para = PlayerPrefs.GetInt("coinsPlayer");
 
     }
@@ -40,6 +38,9 @@ public class KarakterButonlar : MonoBehaviour
         SpyPrefs = PlayerPrefs.GetInt("SpyPrefs");
         PrisonerPrefs = PlayerPrefs.GetInt("PrisonerPrefs");
         SheriffPrefs = PlayerPrefs.GetInt("SheriffPrefs");
+        // The coin balance too, so coins gained or spent in this scene change which prices the
+        // buttons accept.
+        para = PlayerPrefs.GetInt("coinsPlayer");
     }
     /// <summary>
     /// Boss costs 4000 coins and gives speed 6 and damage 10 once owned.

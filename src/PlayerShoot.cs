@@ -37,7 +37,12 @@ public class PlayerShoot : MonoBehaviour
     void Update()
     {
         // Each request flag is cleared right after use, because the switch methods reset ammo and
-        // would otherwise refill it every frame.
+        // would otherwise refill it every frame. A request also clears the effect flags of the weapon
+        // before, so that only the new weapon's flag is set.
+        if (M4A1Bool || AK47Bool || PistolBool || doublebarrelshotgunBool || MinigunBool || SniperBool || FlamethrowerBool)
+        {
+            pistoleffect = doublebarreleffect = MinigunEffect = SniperEffect = FlamethrowerEffect = false;
+        }
         if (M4A1Bool)
         {
             M4A1();
@@ -84,12 +89,17 @@ public class PlayerShoot : MonoBehaviour
 
 
             // A fireRate of zero or below means semi-automatic, one shot per press. A positive
-            // rate repeats Shoot while the button is held and stops on release.
+            // rate repeats Shoot while the button is held and stops on release, which is checked
+            // for both, as the weapon can change while the button is held.
             if (currentWeapon.fireRate <= 0f)
         {
             if (CnInputManager.GetButtonDown("Fire"))
             {
                 Shoot();
+            }
+            else if (CnInputManager.GetButtonUp("Fire"))
+            {
+                CancelInvoke("Shoot");
             }
         }
         else
@@ -167,9 +177,8 @@ public class PlayerShoot : MonoBehaviour
             if (Physics.Raycast(cam.transform.position,cam.transform.forward, out _hit, currentWeapon.range, mask))
             {
                 Debug.Log("Ben vuruyorum:" + _hit.collider.name);
-                
+                HitEffect(_hit.point, _hit.normal);
             }
-            HitEffect(_hit.point, _hit.normal);
             // Only a collider named "SA_Character" takes damage. The damage is subtracted from
             // Zombicanı on its ZombieMotor.
             if (_hit.collider != null && _hit.collider.name == "SA_Character")

@@ -98,10 +98,16 @@ public class PlayTests
         Assert.Contains("MuzzleFlashForPistol plays", output);
         Assert.Contains("hitEffect(Clone) plays", output);
         Assert.Equal(65, Zombie.Zombicanı);
-        Play.InGame(2500, "tap M4A1_btn", "press Fire", "wait 1", "release Fire", "wait 0.5");
+        output = Play.InGame(2500, "tap Pistol_btn", "tap M4A1_btn", "press Fire", "wait 1", "release Fire", "wait 0.5");
         weapon = Play.Get<PlayerShoot>("Player").currentWeapon;
         Assert.InRange(weapon.ammo, 26, 27);
         Assert.Equal("26", Play.Get<Text>("Ammo").text);
+        Assert.DoesNotContain("PİSTOLSOUND", output);
+        foreach (string command in new[] { "press Fire", "tap Pistol_btn", "release Fire", "wait 1" })
+        {
+            Game.Run(command);
+        }
+        Assert.Equal(11, Play.Get<PlayerShoot>("Player").currentWeapon.ammo);
     }
 
     [Fact]
@@ -115,6 +121,7 @@ public class PlayTests
         Assert.Equal(100, Zombie.Zombicanı);
         Assert.Equal(11, output.Split("SHOOT").Length - 1);
         Assert.Equal(3, output.Split("Ben vuruyorum").Length - 1);
+        Assert.Equal(3, output.Split("hitEffect(Clone) plays").Length - 1);
     }
 
     [Fact]

@@ -35,10 +35,11 @@ public class ShopTests
     [Fact]
     public void EarnButtonShowsTheAdAndPaysOncePerScene()
     {
-        string output = Play.InGame(0, "tap EarnBtn");
+        string output = Play.InGame(1400, "tap EarnBtn");
         Assert.Contains("Interstitial ad shown", output);
-        Assert.Equal(100, Play.Pref("coinsPlayer"));
+        Assert.Equal(1500, Play.Pref("coinsPlayer"));
         Assert.False(On("EarnBtn"));
+        Assert.True(On("AK47_btn"));
         Play.InGame(0, Play.TwoHits.Append("tap RestartBtn").Append("wait 0.04").ToArray());
         Assert.True(On("EarnBtn"));
     }
@@ -71,7 +72,7 @@ public class ShopTests
         Assert.Equal(3500, Play.Pref("coinsPlayer"));
         Assert.Equal(10, Play.Pref("M4A1"));
         Assert.True(Play.Get<Image>("M4A1BUY").enabled);
-        Assert.False(On("M4A1_btn"));
+        Assert.False(On("M4A1_btn") || On("DoubleBarrelS_btn"));
         var shoot = Play.Get<PlayerShoot>("Player");
         Assert.True(shoot.m4a1.activeSelf && !shoot.pistol.activeSelf && !shoot.ak47.activeSelf);
         Game.Run("wait 0.02");
@@ -90,6 +91,8 @@ public class ShopTests
         Play.InGame(2500);
         Assert.True(On("AK47_btn") && On("M4A1_btn"));
         Assert.False(On("DoubleBarrelS_btn"));
+        Game.Run("tap AK47_btn");
+        Assert.False(On("M4A1_btn"));
         Play.InGame(2499);
         Assert.False(On("M4A1_btn"));
         Assert.True(On("AK47_btn"));
@@ -99,14 +102,14 @@ public class ShopTests
     public void RestartKeepsCoinsAndBoughtWeaponsAndTheMenuButtonLeaves()
     {
         string[] buyAndDie = new[] { "tap M4A1_btn" }.Concat(Play.TwoHits).Append("tap RestartBtn").Append("wait 0.04").ToArray();
-        Play.InGame(6000, buyAndDie);
+        Play.InGame(2500, buyAndDie);
         var shoot = Play.Get<PlayerShoot>("Player");
         Assert.False(shoot.m4a1.activeSelf || shoot.pistol.activeSelf);
         Assert.False(Play.Get<Image>("M4A1BUY").enabled);
         Assert.Equal(1, Time.timeScale);
-        Assert.Equal(3500, Play.Pref("coinsPlayer"));
+        Assert.Equal(0, Play.Pref("coinsPlayer"));
         Game.Run("tap M4A1_btn");
-        Assert.Equal(3500, Play.Pref("coinsPlayer"));
+        Assert.Equal(0, Play.Pref("coinsPlayer"));
         Assert.Equal(20, Play.Pref("M4A1"));
         foreach (string command in Play.TwoHits.Append("tap MenuBtn").Append("wait 0.02"))
         {
@@ -136,5 +139,7 @@ public class ShopTests
         Play.InGame(5000, "tap SheriffBtn");
         Assert.False(Play.Get<KarakterManager>("KarakterManager").BuyBtn.interactable);
         Assert.Equal(0, Play.Pref("SheriffPrefs"));
+        Play.InGame(2500, "tap AK47_btn", "tap FarmerBtn");
+        Assert.False(Play.Get<KarakterManager>("KarakterManager").BuyBtn.interactable);
     }
 }
