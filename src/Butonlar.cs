@@ -47,7 +47,6 @@ public class Butonlar : MonoBehaviour
         // enabled.
         ImageKontrol();
 
-        para = PlayerPrefs.GetInt("coinsPlayer");
         // The scene starts with no weapon equipped, not even the pistol.
         Player.GetComponent<PlayerShoot>().FlamethrowerBool = false;
         Player.GetComponent<PlayerShoot>().doublebarrelshotgunBool = false;
