@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 8 to 13: moving, health, pickups, shooting and the zombie.</summary>
+/// <summary>Moving, health, pickups, shooting and the zombie.</summary>
 public class PlayTests
 {
     static Transform Player => GameObject.Find("Player").transform;

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 1 to 7: menu, coins and both shops.</summary>
+/// <summary>The menu, coins and both shops.</summary>
 public class ShopTests
 {
     static bool On(string button) => Play.Get<Button>(button).interactable;
