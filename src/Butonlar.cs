@@ -397,12 +397,9 @@ public class Butonlar : MonoBehaviour
         }
 
     }
-    /// <summary>
-    /// a is the name of the scene to load.
-    /// </summary>
-    public void SceneChange(string a)
+    public void SceneChange(string sceneName)
     {
-        Application.LoadLevel(a);
+        Application.LoadLevel(sceneName);
     }
     /// <summary>
     /// A weapon button is enabled only when para covers the price or the weapon is bought, and the

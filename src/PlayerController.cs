@@ -54,33 +54,33 @@ public class PlayerController : MonoBehaviour
 
     }
 
-    private void OnCollisionEnter(Collision player)
+    private void OnCollisionEnter(Collision collision)
     {
         // Landing on an object tagged "zemin" allows another jump.
-        if(player.collider.tag == "zemin")
+        if(collision.collider.tag == "zemin")
         {
             ziplama = true;
         }
-        if(player.collider.tag == "Enemy")
+        if(collision.collider.tag == "Enemy")
         {
             DealDamage(damage);
             HealthBar.value = CanHesaplama();
         }
     }
 
-    private void OnTriggerEnter(Collider Player)
+    private void OnTriggerEnter(Collider other)
     {
         #region "Trigger'lar"
-        if (Player.GetComponent<Collider>().tag == "money")
+        if (other.GetComponent<Collider>().tag == "money")
         {
             PlayerPrefs.SetInt("coinsPlayer", PlayerPrefs.GetInt("coinsPlayer") + 100);
             para = PlayerPrefs.GetInt("coinsPlayer");
             Debug.Log(para);
             Debug.Log("paraaaaaaa");
-            Destroy(Player.gameObject);
+            Destroy(other.gameObject);
             Instantiate(Green, transform);
         }
-        if (Player.GetComponent<Collider>().tag == "health")
+        if (other.GetComponent<Collider>().tag == "health")
         {
             
             // Health below 100 gains 30 with no upper limit, so 90 becomes 120. At 100 or more the
@@ -98,17 +98,17 @@ public class PlayerController : MonoBehaviour
 
             }
             Debug.Log("CANNNNNNN");
-            Destroy(Player.gameObject);
+            Destroy(other.gameObject);
             Instantiate(Blue, transform);
 
         }
-        if (Player.GetComponent<Collider>().tag == "ammo")
+        if (other.GetComponent<Collider>().tag == "ammo")
         {
             // Needs an object named "Player" with a PlayerShoot component.
             GameObject.Find("Player").GetComponent<PlayerShoot>().AMMO();
             Debug.Log("Mermiiii");
             Instantiate(Yellow, transform);
-            Destroy(Player.gameObject);
+            Destroy(other.gameObject);
         }
 #endregion
     }

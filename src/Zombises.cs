@@ -16,9 +16,9 @@ public class Zombises : MonoBehaviour {
 		
 	}
 
-    void OnCollisionEnter(Collision zombi)
+    void OnCollisionEnter(Collision collision)
     {
-        if (zombi.collider.tag == "Player")
+        if (collision.collider.tag == "Player")
         {
             Instantiate(kanefekti, transform.position, transform.rotation);
             
