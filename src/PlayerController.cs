@@ -2,12 +2,12 @@ using UnityEngine;
 using CnControls;
 using UnityEngine.UI;
 
+/// <summary>
+/// Handles player input, health, pickups and death. Movement itself is passed to PlayerMotor.
+/// </summary>
 [RequireComponent(typeof(PlayerMotor))]
 public class PlayerController : MonoBehaviour
 {
-    /// <summary>
-    /// Handles player input, health, pickups and death. Movement itself is passed to PlayerMotor.
-    /// </summary>
     public Text Paratext;
     int para;
 
