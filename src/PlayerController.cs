@@ -85,7 +85,7 @@ public class PlayerController : MonoBehaviour
             
             // Health below 100 gains 30 with no upper limit, so 90 becomes 120. At 100 or more the
             // pickup is still used up.
-            if (CurrentHealth >= 100)
+            if (CurrentHealth >= MaxHealth)
             {
                 CurrentHealth = CurrentHealth;
             }
